@@ -458,9 +458,7 @@ public class GameManager : MonoBehaviour
                 }
 
                 Motorcycle.transform.position = lvl16Pos.transform.position;
-                // This uses level 15's rotation rather than level 16's, so lvl15Pos must exist for
-                // this level too.
-                Motorcycle.transform.rotation = lvl15Pos.transform.rotation;
+                Motorcycle.transform.rotation = lvl16Pos.transform.rotation;
                 LevelsObj[15].gameObject.SetActive(true);
             
         }
@@ -476,8 +474,7 @@ public class GameManager : MonoBehaviour
                 }
 
                 Motorcycle.transform.position = lvl17Pos.transform.position;
-                // Like level 16, this takes its rotation from lvl15Pos.
-                Motorcycle.transform.rotation = lvl15Pos.transform.rotation;
+                Motorcycle.transform.rotation = lvl17Pos.transform.rotation;
                 LevelsObj[16].gameObject.SetActive(true);
             
         }
