@@ -25,6 +25,7 @@ public static class Program
 		"lakebtnlocks", "locks", "Level18OffBuildings", "Level23OffBuildings", "ControlPanel", "mainCamera"
 	};
 	static Dictionary<string, string> before;
+	static bool loaded;
 
 	public static void Main (string[] args)
 	{
@@ -33,7 +34,10 @@ public static class Program
 		Player.Register ("garage", Garage);
 		Player.Register ("LevelSelection", LevelSelection);
 		Player.Register ("scene1", Level);
-		Player.SceneBuilt = () => before = Objects ();
+		Player.SceneBuilt = () => {
+			before = Objects ();
+			loaded = true;
+		};
 		Command (() => {
 			SceneManager.LoadScene ("Loading");
 			Player.Frame (0);
@@ -150,10 +154,10 @@ public static class Program
 	{
 		Dictionary<string, string> globals = Globals ();
 		before = Objects ();
-		string scene = Player.Scene;
+		loaded = false;
 		try {
 			command ();
-			if (Player.Scene != scene)
+			if (loaded)
 				Player.Frame (0);
 		} catch (Exception e) {
 			Player.Log.Add ("error: " + (e.InnerException ?? e).Message);
