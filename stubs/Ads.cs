@@ -1,17 +1,40 @@
 // Stand-in for the ad SDKs (Unity Ads, AdMob, Heyzap, AppLovin): every call is reported, and an ad is ready once loaded until it is shown.
 using UnityEngine;
 
-static class AdLog
+/// <summary>
+/// One kind of ad of one SDK: reports each call, and is ready from its load until it is shown.
+/// </summary>
+class AdSlot
 {
-	public static bool Report (string call, bool result)
+	readonly string sdk;
+	bool ready;
+
+	public AdSlot (string sdk)
 	{
-		Player.Log.Add ("ad: " + call + " = " + result);
-		return result;
+		this.sdk = sdk;
 	}
 
-	public static void Report (string call)
+	public void Call (string call)
 	{
-		Player.Log.Add ("ad: " + call);
+		Player.Log.Add ("ad: " + sdk + "." + call);
+	}
+
+	public void Load (string call)
+	{
+		Call (call);
+		ready = true;
+	}
+
+	public bool Ready (string call)
+	{
+		Call (call + " = " + ready);
+		return ready;
+	}
+
+	public void Show (string call)
+	{
+		Call (call);
+		ready = false;
 	}
 }
 
@@ -19,23 +42,21 @@ namespace UnityEngine.Advertisements
 {
 	public static class Advertisement
 	{
-		static bool ready;
+		static readonly AdSlot ad = new AdSlot ("Advertisement");
 
 		public static void Initialize (string gameId)
 		{
-			AdLog.Report ("Advertisement.Initialize(" + gameId + ")");
-			ready = true;
+			ad.Load ("Initialize(" + gameId + ")");
 		}
 
 		public static bool IsReady ()
 		{
-			return AdLog.Report ("Advertisement.IsReady()", ready);
+			return ad.Ready ("IsReady()");
 		}
 
 		public static void Show ()
 		{
-			AdLog.Report ("Advertisement.Show()");
-			ready = false;
+			ad.Show ("Show()");
 		}
 	}
 }
@@ -75,7 +96,7 @@ namespace admob
 	public class Admob
 	{
 		static readonly Admob instance = new Admob ();
-		bool interstitialReady;
+		readonly AdSlot interstitial = new AdSlot ("Admob");
 
 		public static Admob Instance ()
 		{
@@ -84,44 +105,42 @@ namespace admob
 
 		public void initAdmob (string bannerId, string interstitialId)
 		{
-			AdLog.Report ("Admob.initAdmob(" + bannerId + ", " + interstitialId + ")");
+			interstitial.Call ("initAdmob(" + bannerId + ", " + interstitialId + ")");
 		}
 
 		public void loadInterstitial ()
 		{
-			AdLog.Report ("Admob.loadInterstitial()");
-			interstitialReady = true;
+			interstitial.Load ("loadInterstitial()");
 		}
 
 		public bool isInterstitialReady ()
 		{
-			return AdLog.Report ("Admob.isInterstitialReady()", interstitialReady);
+			return interstitial.Ready ("isInterstitialReady()");
 		}
 
 		public void showInterstitial ()
 		{
-			AdLog.Report ("Admob.showInterstitial()");
-			interstitialReady = false;
+			interstitial.Show ("showInterstitial()");
 		}
 
 		public void showBannerRelative (AdSize size, AdPosition position, int marginY, string name)
 		{
-			AdLog.Report ("Admob.showBannerRelative(" + size + ", " + position + ", " + marginY + ", " + name + ")");
+			interstitial.Call ("showBannerRelative(" + size + ", " + position + ", " + marginY + ", " + name + ")");
 		}
 
 		public void removeBanner (string name)
 		{
-			AdLog.Report ("Admob.removeBanner(" + name + ")");
+			interstitial.Call ("removeBanner(" + name + ")");
 		}
 
 		public void showNativeBannerRelative (AdSize size, AdPosition position, int marginY, string unitId, string name)
 		{
-			AdLog.Report ("Admob.showNativeBannerRelative(" + size + ", " + position + ", " + marginY + ", " + unitId + ", " + name + ")");
+			interstitial.Call ("showNativeBannerRelative(" + size + ", " + position + ", " + marginY + ", " + unitId + ", " + name + ")");
 		}
 
 		public void removeNativeBanner (string name)
 		{
-			AdLog.Report ("Admob.removeNativeBanner(" + name + ")");
+			interstitial.Call ("removeNativeBanner(" + name + ")");
 		}
 	}
 }
@@ -134,73 +153,67 @@ namespace Heyzap
 
 		public static void start (string publisherId, int options)
 		{
-			AdLog.Report ("HeyzapAds.start(" + publisherId + ", " + options + ")");
+			new AdSlot ("HeyzapAds").Call ("start(" + publisherId + ", " + options + ")");
 		}
 	}
 
 	public static class HZVideoAd
 	{
-		static bool available;
+		static readonly AdSlot ad = new AdSlot ("HZVideoAd");
 
 		public static void fetch ()
 		{
-			AdLog.Report ("HZVideoAd.fetch()");
-			available = true;
+			ad.Load ("fetch()");
 		}
 
 		public static bool isAvailable ()
 		{
-			return AdLog.Report ("HZVideoAd.isAvailable()", available);
+			return ad.Ready ("isAvailable()");
 		}
 
 		public static void show ()
 		{
-			AdLog.Report ("HZVideoAd.show()");
-			available = false;
+			ad.Show ("show()");
 		}
 	}
 
 	public static class HZInterstitialAd
 	{
-		static bool available;
+		static readonly AdSlot ad = new AdSlot ("HZInterstitialAd");
 
 		public static void fetch ()
 		{
-			AdLog.Report ("HZInterstitialAd.fetch()");
-			available = true;
+			ad.Load ("fetch()");
 		}
 
 		public static bool isAvailable ()
 		{
-			return AdLog.Report ("HZInterstitialAd.isAvailable()", available);
+			return ad.Ready ("isAvailable()");
 		}
 
 		public static void show ()
 		{
-			AdLog.Report ("HZInterstitialAd.show()");
-			available = false;
+			ad.Show ("show()");
 		}
 	}
 }
 
 public static class AppLovin
 {
-	static bool preloaded;
+	static readonly AdSlot ad = new AdSlot ("AppLovin");
 
 	public static void PreloadInterstitial ()
 	{
-		AdLog.Report ("AppLovin.PreloadInterstitial()");
-		preloaded = true;
+		ad.Load ("PreloadInterstitial()");
 	}
 
 	public static bool HasPreloadedInterstitial ()
 	{
-		return AdLog.Report ("AppLovin.HasPreloadedInterstitial()", preloaded);
+		return ad.Ready ("HasPreloadedInterstitial()");
 	}
 
 	public static void ShowInterstitial ()
 	{
-		AdLog.Report ("AppLovin.ShowInterstitial()");
-		preloaded = false;
+		ad.Show ("ShowInterstitial()");
 	}
 }

@@ -42,7 +42,7 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Running ()
 		{
-			return Objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<MonoBehaviour> ()).Where (b => b.enabled).ToList ();
+			return Objects.Where (o => o.activeInHierarchy).SelectMany (o => o.Components.OfType<MonoBehaviour> ()).Where (b => b.enabled).ToList ();
 		}
 
 		static void Call (MonoBehaviour owner, string method)
@@ -111,7 +111,7 @@ namespace UnityEngine
 		public string name;
 		public string tag;
 		bool active = true;
-		internal readonly List<Component> components = new List<Component> ();
+		readonly List<Component> components = new List<Component> ();
 
 		public GameObject (string name)
 		{
