@@ -161,6 +161,7 @@ public class GarageMan : MonoBehaviour {
 
 		characterSelect = 1;
 		Characters [0].gameObject.SetActive (true);
+		nextCharacterBtn.interactable = true;
 	}
 		
 
@@ -174,6 +175,7 @@ public class GarageMan : MonoBehaviour {
 		CharacterLocks [0].gameObject.SetActive (false);
 		CharacterLocks[1].gameObject.SetActive(false);
 		nextBikeBtn.interactable = true;
+		colorpicker.gameObject.SetActive (true);
 	
 		score.text = "" + PlayerPrefs.GetInt ("UserScore");
 

@@ -45,7 +45,8 @@ public class GarageTests
 	[Fact]
 	public void RidersFollowTheBikeAndBackResetsToBike1()
 	{
-		List<string[]> said = Game.Play ("Loading.play", "GarageMan.Bike3", "GarageMan.Bikenext", "GarageMan.character2", "GarageMan.character1", "GarageMan.characterBack");
+		List<string[]> said = Game.Play ("Loading.play", "GarageMan.Bike3", "GarageMan.Bikenext", "GarageMan.character2", "GarageMan.character1", "GarageMan.characterBack",
+			"GarageMan.Bikenext", "GarageMan.character2", "GarageMan.characterBack", "GarageMan.Bikenext");
 		Assert.Contains ("CharacterGarage: shown", said [3]);
 		Assert.Contains ("CharacterPanel: shown", said [3]);
 		Assert.Contains ("Characters[0]: shown", said [3]);
@@ -57,6 +58,7 @@ public class GarageTests
 		Assert.Contains ("Bikes[2]: hidden", said [6]);
 		Assert.Contains ("BikeLocks[1]: hidden", said [6]);
 		Assert.Contains ("nextBikeBtn: enabled", said [6]);
+		Assert.Contains ("nextCharacterBtn: enabled", said [10]);
 	}
 
 	[Fact]
