@@ -118,7 +118,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public static int nextLevel = 0;
 
-    private GameObject gameplaySOund;
+    private GameObject backgroundSound;
 
     /// <summary>
     /// Runs before Start, so the chosen bike is already assigned to Motorcycle when Start positions
@@ -129,12 +129,12 @@ public class GameManager : MonoBehaviour
         // Cleared on every load so a stale request from the previous run is not acted on.
         nextLevel = 0;
         // Needs an object tagged BackgroundSound in the scene, otherwise the next line throws.
-        gameplaySOund = GameObject.FindGameObjectWithTag ("BackgroundSound");
+        backgroundSound = GameObject.FindGameObjectWithTag ("BackgroundSound");
         // Loading.Sounds equal to 0 turns the music on; any other value turns it off.
         if (Loading.Sounds == 0) {
-            gameplaySOund.GetComponent<AudioSource> ().enabled = true;
+            backgroundSound.GetComponent<AudioSource> ().enabled = true;
         } else {
-            gameplaySOund.GetComponent<AudioSource> ().enabled = false;
+            backgroundSound.GetComponent<AudioSource> ().enabled = false;
         }
 
         Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");

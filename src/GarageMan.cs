@@ -38,16 +38,16 @@ public class GarageMan : MonoBehaviour {
 	public Button nextBikeBtn;
 	public Button nextCharacterBtn;
 
-	private GameObject gameplaySOund;
+	private GameObject backgroundSound;
 	// Use this for initialization
 	void Start () 
 	{
-		gameplaySOund = GameObject.FindGameObjectWithTag ("BackgroundSound");
+		backgroundSound = GameObject.FindGameObjectWithTag ("BackgroundSound");
 		// Loading.Sounds is 0 when background music is on and anything else when it is off.
 		if (Loading.Sounds == 0) {
-			gameplaySOund.GetComponent<AudioSource> ().enabled = true;
+			backgroundSound.GetComponent<AudioSource> ().enabled = true;
 		} else {
-			gameplaySOund.GetComponent<AudioSource> ().enabled = false;
+			backgroundSound.GetComponent<AudioSource> ().enabled = false;
 		}
 
 		// Every visit to the garage starts on bike 1, whatever was chosen before.

@@ -16,7 +16,7 @@ public class LevelManag : MonoBehaviour {
 	public Button citybtn;
 	public Button lakebtn;
 	public GameObject[] locks;
-	private GameObject gameplaySOund;
+	private GameObject backgroundSound;
 
 	// Use this for initialization
 	void Start () 
@@ -26,11 +26,11 @@ public class LevelManag : MonoBehaviour {
 		admob.Admob.Instance ().initAdmob ("YOUR_ADMOB_BANNER_ID", "YOUR_ADMOB_INTERSTITIAL_ID");
 		admob.Admob.Instance ().loadInterstitial ();
 
-		gameplaySOund = GameObject.FindGameObjectWithTag ("BackgroundSound");
+		backgroundSound = GameObject.FindGameObjectWithTag ("BackgroundSound");
 		if (Loading.Sounds == 0) {
-			gameplaySOund.GetComponent<AudioSource> ().enabled = true;
+			backgroundSound.GetComponent<AudioSource> ().enabled = true;
 		} else {
-			gameplaySOund.GetComponent<AudioSource> ().enabled = false;
+			backgroundSound.GetComponent<AudioSource> ().enabled = false;
 		}
 		GameManager.score = 0;
 		admob.Admob.Instance ().removeNativeBanner ("large");

@@ -26,17 +26,17 @@ public class Loading : MonoBehaviour
 	/// 1 means gameplay sounds off and 0 means on.
 	/// </summary>
 	public static int PlayerSounds;
-	private GameObject gameplaySOund;
+	private GameObject backgroundSound;
 	// Use this for initialization
 	void Start ()
 	{	
 		// Stops the device screen from dimming while the game runs.
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
-		gameplaySOund = GameObject.FindGameObjectWithTag ("BackgroundSound");
+		backgroundSound = GameObject.FindGameObjectWithTag ("BackgroundSound");
 		if (Sounds == 0) {
-			gameplaySOund.GetComponent<AudioSource> ().enabled = true;
+			backgroundSound.GetComponent<AudioSource> ().enabled = true;
 		} else {
-			gameplaySOund.GetComponent<AudioSource> ().enabled = false;
+			backgroundSound.GetComponent<AudioSource> ().enabled = false;
 		}
 
 			admob.Admob.Instance ().removeBanner("defaultBanner");
@@ -141,7 +141,7 @@ public class Loading : MonoBehaviour
 
 	public void backgroundSoundOff()
 	{
-		gameplaySOund.GetComponent<AudioSource> ().enabled = false;
+		backgroundSound.GetComponent<AudioSource> ().enabled = false;
 		Sounds = 1;
 		settingspanel.gameObject.SetActive (false);
 		MenuPanelbtbn.gameObject.SetActive(true);
@@ -149,7 +149,7 @@ public class Loading : MonoBehaviour
 
 	public void backgroundSoundON()
 	{
-		gameplaySOund.GetComponent<AudioSource> ().enabled = true;
+		backgroundSound.GetComponent<AudioSource> ().enabled = true;
 		Sounds = 0;
 		settingspanel.gameObject.SetActive (false);
 		MenuPanelbtbn.gameObject.SetActive(true);
